@@ -41,7 +41,7 @@ public sealed class DataCollectorRequest : global::Java.Lang.Object {
 
 	// Metadata.xml XPath constructor reference: path="/api/package[@name='com.belvitia.api']/class[@name='DataCollectorRequest']/constructor[@name='DataCollectorRequest' and count(parameter)=1 and parameter[1][@type='boolean']]"
 	[Register (".ctor", "(Z)V", "")]
-	public unsafe DataCollectorRequest (bool p0)
+	public unsafe DataCollectorRequest (bool hasUserLocationConsent)
 		: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 	{
 		const string __id = "(Z)V";
@@ -52,7 +52,7 @@ public sealed class DataCollectorRequest : global::Java.Lang.Object {
 			return;
 
 		var __p = stackalloc JniArgumentValue [1];
-		__p [0] = new JniArgumentValue (p0);
+		__p [0] = new JniArgumentValue (hasUserLocationConsent);
 		var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), __p);
 		// SetHandle takes over the local reference from StartCreateInstance. It must run before
 		// FinishCreateInstance, which needs this peer already bound to the new Java object.
@@ -83,12 +83,12 @@ public sealed class DataCollectorRequest : global::Java.Lang.Object {
 
 	// Metadata.xml XPath method reference: path="/api/package[@name='com.belvitia.api']/class[@name='DataCollectorRequest']/method[@name='copy' and count(parameter)=1 and parameter[1][@type='boolean']]"
 	[Register ("copy", "(Z)Lcom/belvitia/api/DataCollectorRequest;", "")]
-	public unsafe global::Com.Belvitia.Api.DataCollectorRequest? Copy (bool p0)
+	public unsafe global::Com.Belvitia.Api.DataCollectorRequest? Copy (bool hasUserLocationConsent)
 	{
 		const string __id = "copy.(Z)Lcom/belvitia/api/DataCollectorRequest;";
 
 		var __p = stackalloc JniArgumentValue [1];
-		__p [0] = new JniArgumentValue (p0);
+		__p [0] = new JniArgumentValue (hasUserLocationConsent);
 		var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __p);
 		// The local reference returned by Java is handed to the wrapper, which then releases it.
 		return global::Java.Lang.Object.GetObject<global::Com.Belvitia.Api.DataCollectorRequest> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
