@@ -16,7 +16,7 @@ namespace Com.Belvitia.Api
 		/// Java calls from reaching managed implementations.
 		/// </summary>
 		[Register ("onResult", "(Ljava/lang/String;Ljava/lang/Exception;)V", "GetOnResult_Ljava_lang_String_Ljava_lang_Exception_Handler:Com.Belvitia.Api.IDataCollectorCallbackInvoker, Com.Belvitia.Api.DataCollector")]
-		void OnResult (string? p0, global::Java.Lang.Exception? p1);
+		void OnResult (string? deviceData, global::Java.Lang.Exception? error);
 	}
 
 	[Register ("com/belvitia/api/DataCollectorCallback", DoNotGenerateAcw=true)]
@@ -56,34 +56,34 @@ namespace Com.Belvitia.Api
 			return cb_onResult_OnResult_Ljava_lang_String_Ljava_lang_Exception__V;
 		}
 
-		static void n_OnResult_Ljava_lang_String_Ljava_lang_Exception_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
+		static void n_OnResult_Ljava_lang_String_Ljava_lang_Exception_ (IntPtr jnienv, IntPtr native__this, IntPtr native_deviceData, IntPtr native_error)
 		{
 			// Java calls this on a managed implementation of the callback. The references stay
 			// owned by the Java caller.
 			var __this = global::Java.Lang.Object.GetObject<global::Com.Belvitia.Api.IDataCollectorCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-			var p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
-			var p1 = global::Java.Lang.Object.GetObject<global::Java.Lang.Exception> (native_p1, JniHandleOwnership.DoNotTransfer);
-			__this.OnResult (p0, p1);
+			var deviceData = JNIEnv.GetString (native_deviceData, JniHandleOwnership.DoNotTransfer);
+			var error = global::Java.Lang.Object.GetObject<global::Java.Lang.Exception> (native_error, JniHandleOwnership.DoNotTransfer);
+			__this.OnResult (deviceData, error);
 		}
 
-		public unsafe void OnResult (string? p0, global::Java.Lang.Exception? p1)
+		public unsafe void OnResult (string? deviceData, global::Java.Lang.Exception? error)
 		{
 			const string __id = "onResult.(Ljava/lang/String;Ljava/lang/Exception;)V";
 			// Creates a local reference to the Java string that this method owns. It is deleted in
 			// the finally block.
-			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_deviceData = JNIEnv.NewString (deviceData);
 			try {
 				var __p = stackalloc JniArgumentValue [2];
-				__p [0] = new JniArgumentValue (native_p0);
-				__p [1] = new JniArgumentValue ((p1 == null) ? IntPtr.Zero : p1.Handle);
+				__p [0] = new JniArgumentValue (native_deviceData);
+				__p [1] = new JniArgumentValue ((error == null) ? IntPtr.Zero : error.Handle);
 				// This is an interface method, so the call always goes through Java dispatch on
 				// the target object.
 				_members_com_belvitia_api_DataCollectorCallback.InstanceMethods.InvokeAbstractVoidMethod (__id, this, __p);
 			} finally {
 				// Frees the string reference even when the Java call throws, so no local reference
 				// is left behind.
-				JNIEnv.DeleteLocalRef (native_p0);
-				global::System.GC.KeepAlive (p1);
+				JNIEnv.DeleteLocalRef (native_deviceData);
+				global::System.GC.KeepAlive (error);
 			}
 		}
 	}
